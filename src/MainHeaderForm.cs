@@ -30,6 +30,7 @@ namespace Zenvitor.Unlimited
         private System.ComponentModel.IContainer components = null;
 
         private Region windowMovingRegion;
+        private Point? dragStart;
         protected Region WindowMovingRegion
         {
             get { return windowMovingRegion; }
@@ -357,6 +358,9 @@ namespace Zenvitor.Unlimited
         {
             base.OnMouseMove(e);
 
+            // A press that began in the moving region drags the owner, which the header follows.
+            if (dragStart.HasValue && e.Button == MouseButtons.Left && Owner != null)
+                Owner.Location += new Size(e.X - dragStart.Value.X, e.Y - dragStart.Value.Y);
             CheckMouseHover(e.Location);
         }
 
@@ -373,6 +377,7 @@ namespace Zenvitor.Unlimited
                 GetMessageButtonRect().Contains(e.Location);
             MouseDownBtnAccount = !MouseDownBtnClose && !MouseDownBtnMin && !MouseDownBtnMenu &&
                 !MouseDownBtnMessage && GetAccountButtonRect().Contains(e.Location);
+            dragStart = WindowMovingRegion.IsVisible(e.Location) ? e.Location : (Point?)null;
         }
 
         protected override void OnMouseUp(MouseEventArgs e)
@@ -383,6 +388,7 @@ namespace Zenvitor.Unlimited
             // handled in OnMouseClick.
             MouseDownBtnClose = MouseDownBtnMin = MouseDownBtnMax = MouseDownBtnMenu =
                 MouseDownBtnMessage = MouseDownBtnAccount = false;
+            dragStart = null;
         }
 
         protected override void OnMouseLeave(EventArgs e)

@@ -76,9 +76,7 @@ namespace Zenvitor.Unlimited
             }
             catch (Exception exc)
             {
-                // The exception text is concatenated into the format string, so any braces in it
-                // are parsed as format placeholders.
-                log.ErrorFormat("Fatal error: " + exc.ToString());
+                log.Error("Fatal error: " + exc.ToString());
             }
 
             // Shutdown order: settings are saved first, then the mutex is released so a new copy
@@ -145,7 +143,7 @@ namespace Zenvitor.Unlimited
         {
             if (log != null)
             {
-                log.ErrorFormat("Thread Exception: " + e.Exception.ToString());
+                log.Error("Thread Exception: " + e.Exception.ToString());
             }
         }
 
@@ -153,7 +151,7 @@ namespace Zenvitor.Unlimited
         {
             if (log != null)
             {
-                log.ErrorFormat("Domain Exception: " + e.ExceptionObject.ToString());
+                log.Error("Domain Exception: " + e.ExceptionObject.ToString());
             }
         }
 
@@ -161,7 +159,7 @@ namespace Zenvitor.Unlimited
         {
             if (log != null)
             {
-                log.ErrorFormat("TaskScheduler Exception: " + e.Exception.ToString());
+                log.Error("TaskScheduler Exception: " + e.Exception.ToString());
             }
             // Marking the exception as observed stops it from being rethrown later when the task
             // is finalized.

@@ -1,0 +1,94 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Zenvitor.Unlimited.Controls
+{
+    /// <summary>
+    /// Button that shows one of three images (normal, hover, pressed) in its centre, on an
+    /// optional solid back and inside an optional border.
+    /// </summary>
+    public class ImageButton : Control
+    {
+        readonly ToolTip toolTip = new ToolTip();
+        bool mouseHover;
+        bool mouseDown;
+
+        public ImageButton()
+        {
+            SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint |
+                ControlStyles.OptimizedDoubleBuffer | ControlStyles.SupportsTransparentBackColor, true);
+            Cursor = Cursors.Hand;
+        }
+
+        public bool Bordered { get; set; }
+        public bool SolidBack { get; set; }
+        public Image ImageNormal { get; set; }
+        public Image ImageHover { get; set; }
+        public Image ImageDown { get; set; }
+        public Size ImageSize { get; set; }
+
+        public void SetImages(Image normal, Image hover, Image down)
+        {
+            ImageNormal = normal;
+            ImageHover = hover;
+            ImageDown = down;
+            Invalidate();
+        }
+
+        public void SetToolTipText(string text)
+        {
+            toolTip.SetToolTip(this, text);
+        }
+
+        protected override void OnMouseEnter(EventArgs e)
+        {
+            base.OnMouseEnter(e);
+            mouseHover = true;
+            Invalidate();
+        }
+
+        protected override void OnMouseLeave(EventArgs e)
+        {
+            base.OnMouseLeave(e);
+            mouseHover = false;
+            Invalidate();
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            mouseDown = true;
+            Invalidate();
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            mouseDown = false;
+            Invalidate();
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (SolidBack)
+                e.Graphics.Clear(mouseHover ? Color.FromArgb(242, 242, 242) : Color.White);
+
+            Image image = mouseDown ? ImageDown : mouseHover ? ImageHover : ImageNormal;
+            if (image != null)
+            {
+                Size size = ImageSize.IsEmpty ? image.Size : ImageSize;
+                e.Graphics.DrawImage(image, (Width - size.Width) / 2, (Height - size.Height) / 2, size.Width, size.Height);
+            }
+
+            if (Bordered)
+            {
+                using (var pen = new Pen(Color.FromArgb(221, 221, 221)))
+                {
+                    e.Graphics.DrawRectangle(pen, 0, 0, Width - 1, Height - 1);
+                }
+            }
+        }
+    }
+}
