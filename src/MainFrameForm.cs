@@ -82,6 +82,13 @@ namespace Zenvitor.Unlimited
             UpdateHeader();
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                Header.Dispose();
+            base.Dispose(disposing);
+        }
+
         void UpdateHeader()
         {
             if (Header == null || Header.IsDisposed)

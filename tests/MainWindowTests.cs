@@ -107,7 +107,13 @@ namespace Zenvitor.Unlimited.Tests
             File.Delete(TestEnvironment.OpenedFile);
             int displays = Account.DisplayRequests.Count;
             bool masked = false;
-            Ui.OnceShown<TrialReminderForm>(trial =>
+            Ui.RunProgram(main =>
+            {
+                Assert.That(masked, Is.True);
+                Assert.That(main.Header.DisableMasking, Is.False);
+                Assert.That(Application.OpenForms.OfType<TrialReminderForm>(), Is.Empty);
+                Assert.That(Account.DisplayRequests.Skip(displays), Is.EqualTo(new[] { 0 }));
+            }, trial: trial =>
             {
                 masked = MainForm.Instance.Header.DisableMasking;
                 Assert.That(Ui.Field<Label>(trial, "lblExpired").Text, Is.EqualTo(Lang.Get("SoftNotRegistered")));
@@ -117,20 +123,13 @@ namespace Zenvitor.Unlimited.Tests
                 Assert.That(trial.Visible, Is.True);
                 Ui.Field<RoundButton>(trial, "btnRegister").PerformClick();
             });
-            Ui.RunProgram(main =>
-            {
-                Assert.That(masked, Is.True);
-                Assert.That(main.Header.DisableMasking, Is.False);
-                Assert.That(Application.OpenForms.OfType<TrialReminderForm>(), Is.Empty);
-                Assert.That(Account.DisplayRequests.Skip(displays), Is.EqualTo(new[] { 0 }));
-            }, dismissTrial: false);
         }
 
         [Test]
         public void Trial_EvaluateCloses()
         {
-            Ui.OnceShown<TrialReminderForm>(trial => Ui.Field<RoundButton>(trial, "btnEvaluate").PerformClick());
-            Ui.RunProgram(main => Assert.That(Application.OpenForms.OfType<TrialReminderForm>(), Is.Empty), dismissTrial: false);
+            Ui.RunProgram(main => Assert.That(Application.OpenForms.OfType<TrialReminderForm>(), Is.Empty),
+                trial: trial => Ui.Field<RoundButton>(trial, "btnEvaluate").PerformClick());
         }
 
         [Test]

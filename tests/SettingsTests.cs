@@ -41,19 +41,17 @@ namespace Zenvitor.Unlimited.Tests
             });
             Assert.That(AutoRunHelper.IsAutoRun(), Is.True);
 
-            Ui.RunProgram(main =>
+            AppSettings.CloseToTray = true;
+            AppSettings.Load();
+            Show(form =>
             {
-                Ui.OnceShown<SettingsForm>(form =>
-                {
-                    Assert.That(Ui.Field<CustomRadioButton>(form, "rbtnExit").Checked, Is.True);
-                    Assert.That(Ui.Field<CustomRadioButton>(form, "rbtnHideToTray").Checked, Is.False);
-                    Assert.That(Ui.Field<CustomCheckBox>(form, "chkOpenOneKey").Checked, Is.True);
-                    Assert.That(Ui.Field<CustomCheckBox>(form, "chkAutoStart").Checked, Is.True);
-                    Assert.That(Ui.Field<RectTextBox>(form, "txtDownloadDir").Text, Is.EqualTo(downloads));
-                    Assert.That(Ui.Field<RectTextBox>(form, "txtInstallDir").Text, Is.EqualTo(programs));
-                    Ui.Field<RoundButton>(form, "btnCancel").PerformClick();
-                });
-                OpenSettings(main);
+                Assert.That(Ui.Field<CustomRadioButton>(form, "rbtnExit").Checked, Is.True);
+                Assert.That(Ui.Field<CustomRadioButton>(form, "rbtnHideToTray").Checked, Is.False);
+                Assert.That(Ui.Field<CustomCheckBox>(form, "chkOpenOneKey").Checked, Is.True);
+                Assert.That(Ui.Field<CustomCheckBox>(form, "chkAutoStart").Checked, Is.True);
+                Assert.That(Ui.Field<RectTextBox>(form, "txtDownloadDir").Text, Is.EqualTo(downloads));
+                Assert.That(Ui.Field<RectTextBox>(form, "txtInstallDir").Text, Is.EqualTo(programs));
+                Ui.Field<RoundButton>(form, "btnCancel").PerformClick();
             });
         }
 

@@ -71,55 +71,71 @@ namespace Zenvitor.Unlimited.Tests
                 if (form == null)
                     return;
                 Stop(timer);
-                Catch(act, form);
+                form.BeginInvoke((Action)(() => Catch(act, form)));
             };
             timer.Start();
         }
 
         /// <summary>
-        /// Runs Program.Main as the program starts; once the forms awaited with OnceShown have
+        /// Runs Program.Main as the program starts, on a thread of its own (Mono carries state from
+        /// one message loop to the next on a thread). Once the forms awaited with OnceShown have
         /// been handled and no dialog is open, whileRunning gets the main window, and then the
-        /// program is exited.
+        /// program is exited. The trial reminder is closed unless trial handles it.
         /// </summary>
-        public static void RunProgram(Action<MainForm> whileRunning, bool dismissTrial = true)
+        public static void RunProgram(Action<MainForm> whileRunning, bool dismissTrial = true, Action<TrialReminderForm> trial = null)
         {
             failure = null;
-            if (dismissTrial)
-                OnceShown<TrialReminderForm>(form => form.DoClose());
-            // Mono fires timers only once the main form has loaded, which a hidden start never
-            // does, so the program is driven from its idle time.
-            var watch = Stopwatch.StartNew();
-            EventHandler idle = null;
-            idle = delegate
+            var thread = new Thread(() =>
             {
-                bool waiting = pending.Count > 0 || Application.OpenForms.Cast<Form>().Any(form => form.Modal);
-                if (waiting && watch.Elapsed < TimeSpan.FromSeconds(30))
-                    return;
-                Application.Idle -= idle;
-                MainForm main = MainForm.Instance;
-                if (waiting)
+                if (dismissTrial || trial != null)
+                    OnceShown(trial ?? (form => form.DoClose()));
+                // Mono fires timers only once the main form has loaded, which a hidden start never
+                // does, so the program is driven from its idle time.
+                var watch = Stopwatch.StartNew();
+                EventHandler idle = null;
+                idle = delegate
                 {
-                    failure = new TimeoutException(pending.Count + " awaited forms; open: " + string.Join(", ",
-                        Application.OpenForms.Cast<Form>().Select(form => form.GetType().Name + (form.Visible ? "" : " (hidden)"))));
-                    Application.OpenForms.Cast<Form>().Where(form => form.Modal).ToList().ForEach(form => form.Close());
-                    Exit(main);
-                    return;
+                    bool waiting = pending.Count > 0 || Application.OpenForms.Cast<Form>().Any(form => form.Modal);
+                    if (waiting && watch.Elapsed < TimeSpan.FromSeconds(30))
+                        return;
+                    Application.Idle -= idle;
+                    MainForm main = MainForm.Instance;
+                    // Posted, not run here: a loop that is quit from its idle time may go on waiting.
+                    main.BeginInvoke((Action)delegate
+                    {
+                        if (waiting)
+                        {
+                            failure = new TimeoutException(pending.Count + " awaited forms; open: " + string.Join(", ",
+                                Application.OpenForms.Cast<Form>().Select(form => form.GetType().Name)));
+                            Application.OpenForms.Cast<Form>().Where(form => form.Modal).ToList().ForEach(form => form.Close());
+                        }
+                        else
+                        {
+                            Catch(whileRunning, main);
+                        }
+                        if (!main.IsDisposed)
+                            Exit(main);
+                    });
+                };
+                Application.Idle += idle;
+                try
+                {
+                    typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
                 }
-                Catch(whileRunning, main);
-                if (!main.IsDisposed)
-                    Exit(main);
-            };
-            Application.Idle += idle;
-            try
-            {
-                typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
-            }
-            finally
-            {
-                Application.Idle -= idle;
-                pending.ToList().ForEach(Stop);
-                Program.Exiting = Program.StartedWithWindows = false;
-            }
+                catch (TargetInvocationException e)
+                {
+                    failure = failure ?? e.InnerException;
+                }
+                finally
+                {
+                    Application.Idle -= idle;
+                    pending.ToList().ForEach(Stop);
+                    Program.Exiting = Program.StartedWithWindows = false;
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
             if (failure != null)
                 ExceptionDispatchInfo.Capture(failure).Throw();
         }
