@@ -1,4 +1,3 @@
-using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -13,12 +12,13 @@ namespace Zenvitor.Unlimited.Controls
         readonly ToolTip toolTip = new ToolTip();
         string textStr = "";
         string tooltipText = "";
-        bool mouseHover;
+        readonly MouseTracker mouse;
 
         public CustomCheckBox()
         {
             SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint |
                 ControlStyles.OptimizedDoubleBuffer | ControlStyles.SupportsTransparentBackColor, true);
+            mouse = new MouseTracker(this);
         }
 
         [DefaultValue("")]
@@ -55,24 +55,10 @@ namespace Zenvitor.Unlimited.Controls
             return CheckGlyph.GetSize(textStr, Font);
         }
 
-        protected override void OnMouseEnter(EventArgs e)
-        {
-            base.OnMouseEnter(e);
-            mouseHover = true;
-            Invalidate();
-        }
-
-        protected override void OnMouseLeave(EventArgs e)
-        {
-            base.OnMouseLeave(e);
-            mouseHover = false;
-            Invalidate();
-        }
-
         protected override void OnPaint(PaintEventArgs e)
         {
             Image image = Checked ? ResMgr.Table.CheckBoxDown :
-                mouseHover ? ResMgr.Table.CheckBoxHover : ResMgr.Table.CheckBoxNormal;
+                mouse.Hover ? ResMgr.Table.CheckBoxHover : ResMgr.Table.CheckBoxNormal;
             CheckGlyph.Draw(e.Graphics, this, image, textStr);
         }
     }

@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -9,12 +8,13 @@ namespace Zenvitor.Unlimited.Controls
     /// </summary>
     public class CustomRadioButton : RadioButton
     {
-        bool mouseHover;
+        readonly MouseTracker mouse;
 
         public CustomRadioButton()
         {
             SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint |
                 ControlStyles.OptimizedDoubleBuffer | ControlStyles.SupportsTransparentBackColor, true);
+            mouse = new MouseTracker(this);
         }
 
         public void UpdateWidth()
@@ -22,24 +22,10 @@ namespace Zenvitor.Unlimited.Controls
             Width = CheckGlyph.GetSize(Text, Font).Width;
         }
 
-        protected override void OnMouseEnter(EventArgs e)
-        {
-            base.OnMouseEnter(e);
-            mouseHover = true;
-            Invalidate();
-        }
-
-        protected override void OnMouseLeave(EventArgs e)
-        {
-            base.OnMouseLeave(e);
-            mouseHover = false;
-            Invalidate();
-        }
-
         protected override void OnPaint(PaintEventArgs e)
         {
             Image image = Checked ? ResMgr.Table.RadioButtonChecked :
-                mouseHover ? ResMgr.Table.RadioButtonHover : ResMgr.Table.RadioButtonNormal;
+                mouse.Hover ? ResMgr.Table.RadioButtonHover : ResMgr.Table.RadioButtonNormal;
             CheckGlyph.Draw(e.Graphics, this, image, Text);
         }
     }

@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -11,13 +10,13 @@ namespace Zenvitor.Unlimited.Controls
     public class ImageButton : Control
     {
         readonly ToolTip toolTip = new ToolTip();
-        bool mouseHover;
-        bool mouseDown;
+        readonly MouseTracker mouse;
 
         public ImageButton()
         {
             SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint |
                 ControlStyles.OptimizedDoubleBuffer | ControlStyles.SupportsTransparentBackColor, true);
+            mouse = new MouseTracker(this);
             Cursor = Cursors.Hand;
         }
 
@@ -41,41 +40,13 @@ namespace Zenvitor.Unlimited.Controls
             toolTip.SetToolTip(this, text);
         }
 
-        protected override void OnMouseEnter(EventArgs e)
-        {
-            base.OnMouseEnter(e);
-            mouseHover = true;
-            Invalidate();
-        }
-
-        protected override void OnMouseLeave(EventArgs e)
-        {
-            base.OnMouseLeave(e);
-            mouseHover = false;
-            Invalidate();
-        }
-
-        protected override void OnMouseDown(MouseEventArgs e)
-        {
-            base.OnMouseDown(e);
-            mouseDown = true;
-            Invalidate();
-        }
-
-        protected override void OnMouseUp(MouseEventArgs e)
-        {
-            base.OnMouseUp(e);
-            mouseDown = false;
-            Invalidate();
-        }
-
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
             if (SolidBack)
-                e.Graphics.Clear(mouseHover ? Color.FromArgb(242, 242, 242) : Color.White);
+                e.Graphics.Clear(mouse.Hover ? Color.FromArgb(242, 242, 242) : Color.White);
 
-            Image image = mouseDown ? ImageDown : mouseHover ? ImageHover : ImageNormal;
+            Image image = mouse.Down ? ImageDown : mouse.Hover ? ImageHover : ImageNormal;
             if (image != null)
             {
                 Size size = ImageSize.IsEmpty ? image.Size : ImageSize;

@@ -16,13 +16,13 @@ namespace Zenvitor.Unlimited.Controls
 
         string customText = "";
         ColorStyles colorStyle = ColorStyles.Default;
-        bool mouseHover;
-        bool mouseDown;
+        readonly MouseTracker mouse;
 
         public RoundButton()
         {
             SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint |
                 ControlStyles.OptimizedDoubleBuffer | ControlStyles.SupportsTransparentBackColor, true);
+            mouse = new MouseTracker(this);
             Cursor = Cursors.Hand;
         }
 
@@ -63,34 +63,6 @@ namespace Zenvitor.Unlimited.Controls
             Width = Math.Max(MinWidth, textWidth + DpiHelper.GetScaledValue(32, ScaleXY.X));
         }
 
-        protected override void OnMouseEnter(EventArgs e)
-        {
-            base.OnMouseEnter(e);
-            mouseHover = true;
-            Invalidate();
-        }
-
-        protected override void OnMouseLeave(EventArgs e)
-        {
-            base.OnMouseLeave(e);
-            mouseHover = false;
-            Invalidate();
-        }
-
-        protected override void OnMouseDown(MouseEventArgs e)
-        {
-            base.OnMouseDown(e);
-            mouseDown = true;
-            Invalidate();
-        }
-
-        protected override void OnMouseUp(MouseEventArgs e)
-        {
-            base.OnMouseUp(e);
-            mouseDown = false;
-            Invalidate();
-        }
-
         protected override void OnPaint(PaintEventArgs e)
         {
             Color back = Color.White, border = Color.FromArgb(204, 204, 204), text = Color.FromArgb(51, 51, 51);
@@ -99,9 +71,9 @@ namespace Zenvitor.Unlimited.Controls
                 back = border = colorStyle == ColorStyles.Blue ? Color.FromArgb(42, 130, 228) : Color.FromArgb(39, 174, 96);
                 text = Color.White;
             }
-            if (mouseDown)
+            if (mouse.Down)
                 back = ControlPaint.Dark(back, 0.05F);
-            else if (mouseHover)
+            else if (mouse.Hover)
                 back = colorStyle == ColorStyles.Default ? Color.FromArgb(242, 242, 242) : ControlPaint.Light(back, 0.3F);
 
             e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
