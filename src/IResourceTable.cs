@@ -34,7 +34,6 @@ namespace Zenvitor.Unlimited
         Image MessageBoxWarn { get; }
         Image MessageBoxInfo { get; }
         Image MessageBoxQuestion { get; }
-        Image MessageBoxOK { get; }
         Image RadioButtonChecked { get; }
         Image RadioButtonHover { get; }
         Image RadioButtonNormal { get; }
@@ -42,14 +41,6 @@ namespace Zenvitor.Unlimited
         Image MainMenuSettingsHover { get; }
         Image MainMenuLangNormal { get; }
         Image MainMenuLangHover { get; }
-        Image MainMenuUpdateNormal { get; }
-        Image MainMenuUpdateHover { get; }
-        Image MainMenuAboutNormal { get; }
-        Image MainMenuAboutHover { get; }
-        Image MainMenuHelpNormal { get; }
-        Image MainMenuHelpHover { get; }
-        Image MainMenuFeedbackNormal { get; }
-        Image MainMenuFeedbackHover { get; }
         Image CheckBoxNormal { get; }
         Image CheckBoxHover { get; }
         Image CheckBoxDown { get; }
@@ -63,9 +54,6 @@ namespace Zenvitor.Unlimited
         Image OpenDirBtnNormal { get; }
         Image OpenDirBtnHover { get; }
         Image OpenDirBtnDown { get; }
-        Image MenuSubArrowNormal { get; }
-        Image MenuSubArrowHover { get; }
-        Image AboutLogo { get; }
         Image RegisterLogo { get; }
         Image Tick { get; }
         Icon AppIcon { get; }

@@ -28,6 +28,14 @@ namespace Zenvitor.Unlimited
 
             Header = new MainHeaderForm { Owner = this, BackColor = Color.White };
             Header.ButtonClick += OnHeaderButtonClick;
+
+            // The header follows the window; on activation it comes back on top, as a window
+            // manager may stack the window over it.
+            EventHandler updateHeader = delegate { UpdateHeader(); };
+            Activated += updateHeader;
+            LocationChanged += updateHeader;
+            SizeChanged += updateHeader;
+            VisibleChanged += updateHeader;
         }
 
         protected virtual void OnHeaderButtonClick(MainHeaderForm.ButtonId btnId)
@@ -55,31 +63,6 @@ namespace Zenvitor.Unlimited
             {
                 Header.DisableMasking = false;
             }
-        }
-
-        /// <summary>A window manager may stack the window over its header when it activates it.</summary>
-        protected override void OnActivated(EventArgs e)
-        {
-            base.OnActivated(e);
-            UpdateHeader();
-        }
-
-        protected override void OnLocationChanged(EventArgs e)
-        {
-            base.OnLocationChanged(e);
-            UpdateHeader();
-        }
-
-        protected override void OnSizeChanged(EventArgs e)
-        {
-            base.OnSizeChanged(e);
-            UpdateHeader();
-        }
-
-        protected override void OnVisibleChanged(EventArgs e)
-        {
-            base.OnVisibleChanged(e);
-            UpdateHeader();
         }
 
         protected override void Dispose(bool disposing)

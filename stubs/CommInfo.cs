@@ -7,21 +7,17 @@ namespace Zenvitor.CommUtilities
 {
     public static class CommInfo
     {
-        static CommWindowInfo windowInfo;
-
         public static CommAppInfo AppInfo { get; set; }
         public static CommUrlInfo UrlInfo { get; set; }
 
         public static void Init(CommWindowInfo windowInfo, CommAppInfo appInfo, CommUrlInfo urlInfo)
         {
-            CommInfo.windowInfo = windowInfo;
             AppInfo = appInfo;
             UrlInfo = urlInfo;
         }
 
         public static void Dispose()
         {
-            windowInfo = null;
             AppInfo = null;
             UrlInfo = null;
         }
