@@ -368,14 +368,15 @@ namespace Zenvitor.Unlimited
         {
             base.OnMouseDown(e);
 
-            // Priority is Close, Min, Menu, Message, Account. At most one pressed flag is set,
+            // Priority is Close, Min, Max, Menu, Message, Account. At most one pressed flag is set,
             // even if button rectangles overlap.
             MouseDownBtnClose = GetCloseButtonRect().Contains(e.Location);
             MouseDownBtnMin = !MouseDownBtnClose && GetMinButtonRect().Contains(e.Location);
-            MouseDownBtnMenu = !MouseDownBtnClose && !MouseDownBtnMin && GetMenuButtonRect().Contains(e.Location);
-            MouseDownBtnMessage = !MouseDownBtnClose && !MouseDownBtnMin && !MouseDownBtnMenu &&
+            MouseDownBtnMax = !MouseDownBtnClose && !MouseDownBtnMin && GetMaxButtonRect().Contains(e.Location);
+            MouseDownBtnMenu = !MouseDownBtnClose && !MouseDownBtnMin && !MouseDownBtnMax && GetMenuButtonRect().Contains(e.Location);
+            MouseDownBtnMessage = !MouseDownBtnClose && !MouseDownBtnMin && !MouseDownBtnMax && !MouseDownBtnMenu &&
                 GetMessageButtonRect().Contains(e.Location);
-            MouseDownBtnAccount = !MouseDownBtnClose && !MouseDownBtnMin && !MouseDownBtnMenu &&
+            MouseDownBtnAccount = !MouseDownBtnClose && !MouseDownBtnMin && !MouseDownBtnMax && !MouseDownBtnMenu &&
                 !MouseDownBtnMessage && GetAccountButtonRect().Contains(e.Location);
             dragStart = WindowMovingRegion.IsVisible(e.Location) ? e.Location : (Point?)null;
         }

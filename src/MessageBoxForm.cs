@@ -30,16 +30,17 @@ namespace Zenvitor.Unlimited {
 			// Only these three sets get the styled form, because it has just two buttons.
 			if (buttons == MessageBoxButtons.OK || buttons == MessageBoxButtons.OKCancel || buttons == MessageBoxButtons.YesNo)
 			{
-				MessageBoxForm msgForm = new MessageBoxForm(text, caption, buttons, icon);
+				using (MessageBoxForm msgForm = new MessageBoxForm(text, caption, buttons, icon))
+				{
+					// Centre on the owner only while it can be seen; a hidden or minimized owner would
+					// place the dialog poorly, so centre on the screen instead.
+					if (owner != null && owner.Visible && owner.WindowState != FormWindowState.Minimized)
+						msgForm.StartPosition = FormStartPosition.CenterParent;
+					else
+						msgForm.StartPosition = FormStartPosition.CenterScreen;
 
-				// Centre on the owner only while it can be seen; a hidden or minimized owner would
-				// place the dialog poorly, so centre on the screen instead.
-				if (owner != null && owner.Visible && owner.WindowState != FormWindowState.Minimized)
-					msgForm.StartPosition = FormStartPosition.CenterParent;
-				else
-					msgForm.StartPosition = FormStartPosition.CenterScreen;
-
-				return msgForm.ShowDialog(owner);
+					return msgForm.ShowDialog(owner);
+				}
 			}
 
 			return MessageBox.Show(owner, text, caption, buttons, icon);
@@ -78,33 +79,34 @@ namespace Zenvitor.Unlimited {
 		{
 			if (buttons == MessageBoxButtons.OK || buttons == MessageBoxButtons.OKCancel || buttons == MessageBoxButtons.YesNo)
 			{
-				MessageBoxForm msgForm = new MessageBoxForm(text, caption, buttons, icon);
-
-				msgForm.ShowChecker = showChecker;
-				// A null or empty checkerText falls back to the localized "DontShowAgain" string.
-				msgForm.chkChecker.TextStr = (String.IsNullOrEmpty(checkerText) ? Lang.Get("DontShowAgain") : checkerText);
-
-				if (owner != null && owner.Visible && owner.WindowState != FormWindowState.Minimized)
-					msgForm.StartPosition = FormStartPosition.CenterParent;
-				else
-					msgForm.StartPosition = FormStartPosition.CenterScreen;
-
-				DialogResult dlgRet = msgForm.ShowDialog(owner);
-
-				// The caller's checkerRet is updated only on OK or Yes; on Cancel, No or closing
-				// the window it keeps whatever value it had.
-				if (dlgRet == DialogResult.OK || dlgRet == DialogResult.Yes)
+				using (MessageBoxForm msgForm = new MessageBoxForm(text, caption, buttons, icon))
 				{
-					checkerRet = msgForm.CheckerResult;
-				}
+					msgForm.ShowChecker = showChecker;
+					// A null or empty checkerText falls back to the localized "DontShowAgain" string.
+					msgForm.chkChecker.TextStr = (String.IsNullOrEmpty(checkerText) ? Lang.Get("DontShowAgain") : checkerText);
 
-				return dlgRet;
+					if (owner != null && owner.Visible && owner.WindowState != FormWindowState.Minimized)
+						msgForm.StartPosition = FormStartPosition.CenterParent;
+					else
+						msgForm.StartPosition = FormStartPosition.CenterScreen;
+
+					DialogResult dlgRet = msgForm.ShowDialog(owner);
+
+					// The caller's checkerRet is updated only on OK or Yes; on Cancel, No or closing
+					// the window it keeps whatever value it had.
+					if (dlgRet == DialogResult.OK || dlgRet == DialogResult.Yes)
+					{
+						checkerRet = msgForm.CheckerResult;
+					}
+
+					return dlgRet;
+				}
 			}
 
 			// The system box has no checkbox, so checkerRet is always cleared on this path.
 			checkerRet = false;
 
-			return MessageBox.Show(text, caption, buttons, icon);
+			return MessageBox.Show(owner, text, caption, buttons, icon);
 		}
 
 		private MessageBoxButtons showingButtons = MessageBoxButtons.OKCancel;

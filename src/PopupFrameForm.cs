@@ -264,6 +264,10 @@ namespace Zenvitor.Unlimited
             {
                 components.Dispose();
             }
+            if (disposing && (windowMovingRegion != null))
+            {
+                windowMovingRegion.Dispose();
+            }
             base.Dispose(disposing);
         }
 

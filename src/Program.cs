@@ -53,6 +53,11 @@ namespace Zenvitor.Unlimited
 
             Account.SubscribePassportMessage();
             
+            //adjust DPI awareness
+            // Set before GetCommWindowInfo makes the main window and the image table, so both see
+            // the real DPI.
+            DpiHelper.SetDpiAware();
+
             // GetCommWindowInfo reads MainForm.Instance.Handle, which creates the main form's
             // window here, before Application.Run.
             CommInfo.Init(GetCommWindowInfo(), GetCommAppInfo(), GetCommUrlInfo());
@@ -66,9 +71,6 @@ namespace Zenvitor.Unlimited
                 CommInfo.AppInfo = GetCommAppInfo();
                 CommInfo.UrlInfo = GetCommUrlInfo();
             };
-
-            //adjust DPI awareness
-            DpiHelper.SetDpiAware();
 
             try
             {

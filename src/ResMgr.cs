@@ -208,9 +208,9 @@ namespace Zenvitor.Unlimited
         static ResMgr()
         {
             // The static constructor runs on the first access to Table. In Main, that first access
-            // is GetCommWindowInfo, which comes before DpiHelper.SetDpiAware, so DpiHelper.Scaled
-            // is read before DPI awareness is set. Moving the first access to ResMgr changes which
-            // table is chosen.
+            // is GetCommWindowInfo, which comes after DpiHelper.SetDpiAware, so DpiHelper.Scaled
+            // is read once DPI awareness is set. Moving the first access to ResMgr before it
+            // changes which table is chosen.
             table = DpiHelper.Scaled ? (IResourceTable)new LargeResourceTable() : new NormalResourceTable();
         }
     }

@@ -167,21 +167,22 @@ namespace Zenvitor.Unlimited {
         /// path".
         /// </summary>
         private string BrowseDir(string initDir) {
-            FolderBrowserDialog dlg = new FolderBrowserDialog();
-            dlg.Description = Lang.Get("SelectFolder");
-            dlg.ShowNewFolderButton = true;
-            dlg.RootFolder = Environment.SpecialFolder.Desktop;
+            using (FolderBrowserDialog dlg = new FolderBrowserDialog()) {
+                dlg.Description = Lang.Get("SelectFolder");
+                dlg.ShowNewFolderButton = true;
+                dlg.RootFolder = Environment.SpecialFolder.Desktop;
 
-            // A missing or empty start path is skipped, so the dialog opens at the Desktop root.
-            if (System.IO.Directory.Exists(initDir)) {
-                dlg.SelectedPath = initDir;
+                // A missing or empty start path is skipped, so the dialog opens at the Desktop root.
+                if (System.IO.Directory.Exists(initDir)) {
+                    dlg.SelectedPath = initDir;
+                }
+
+                if (dlg.ShowDialog() != DialogResult.OK) {
+                    return "";
+                }
+
+                return dlg.SelectedPath;
             }
-
-            if (dlg.ShowDialog() != DialogResult.OK) {
-                return "";
-            }
-
-            return dlg.SelectedPath;
         }
 
         private void LoadVisualStyles() {
