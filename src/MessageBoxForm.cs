@@ -52,7 +52,7 @@ namespace Zenvitor.Unlimited {
 			MessageBoxButtons buttons,
 			MessageBoxIcon icon)
 		{
-			return Show((Form)null, text, caption, buttons, icon);
+			return Show(null, text, caption, buttons, icon);
 		}
 
 		public static DialogResult Show(
@@ -64,7 +64,7 @@ namespace Zenvitor.Unlimited {
 			ref bool checkerRet,
 			string checkerText)
 		{
-			return Show((Form)null, text, caption, buttons, icon, showChecker, ref checkerRet, checkerText);
+			return Show(null, text, caption, buttons, icon, showChecker, ref checkerRet, checkerText);
 		}
 
 		public static DialogResult Show(
