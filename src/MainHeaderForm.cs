@@ -578,13 +578,13 @@ namespace Zenvitor.Unlimited
             }
 
             // Message button and unread message count
-            var mb_img = (MouseDownBtnMessage) ? ResMgr.Table.HeaderMessageDown :
+            var btnImg_Message = (MouseDownBtnMessage) ? ResMgr.Table.HeaderMessageDown :
                 (MouseHoverBtnMessage) ? ResMgr.Table.HeaderMessageHover :
                 ResMgr.Table.HeaderMessageNormal;
             var messageRect = GetMessageButtonRect();
-            if (mb_img != null)
+            if (btnImg_Message != null)
             {
-                graphics.DrawImage(mb_img, messageRect);
+                graphics.DrawImage(btnImg_Message, messageRect);
             }
 
             // Draw unread message count
