@@ -23,7 +23,9 @@ namespace Zenvitor.Unlimited.Tests
                 Ui.Mouse(header, "OnMouseClick", Ui.Center(header, "GetMaxButtonRect"));
                 Assert.That(main.Bounds == Screen.FromControl(main).WorkingArea && header.IsWindowMax, Is.True);
                 Assert.That(header.Bounds, Is.EqualTo(new Rectangle(main.Location, new Size(main.Width, header.Height))));
+                TestEnvironment.Settle();
                 Ui.Mouse(header, "OnMouseClick", Ui.Center(header, "GetMaxButtonRect"));
+                TestEnvironment.Settle();
                 Assert.That(main.Bounds == normal && !header.IsWindowMax, Is.True);
 
                 Ui.Mouse(header, "OnMouseClick", Ui.Center(header, "GetMinButtonRect"));

@@ -50,6 +50,14 @@ namespace Zenvitor.Unlimited.Tests
                     Assert.Fail("Timed out waiting for " + what);
             }
         }
+
+        /// <summary>Handles the UI thread's messages for half a second: under X the window manager
+        /// answers a move late, and an answer to an earlier move would undo a later one.</summary>
+        public static void Settle()
+        {
+            for (var watch = Stopwatch.StartNew(); watch.ElapsedMilliseconds < 500; Thread.Sleep(50))
+                Application.DoEvents();
+        }
     }
 
     /// <summary>Drives the program's windows from timers on the UI thread.</summary>
